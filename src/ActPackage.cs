@@ -213,6 +213,7 @@ public class ActPackage : MonoBehaviour
     /// </summary>
     public void Reload()
     {
+        Load();
     }
 
     /// <summary>

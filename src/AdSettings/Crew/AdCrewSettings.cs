@@ -1,0 +1,9 @@
+namespace AdSettings.Crew
+{
+    /// <summary>
+    /// Settings of the crew page
+    /// </summary>
+    public class AdCrewSettings
+    {
+    }
+}

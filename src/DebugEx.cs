@@ -1,0 +1,7 @@
+public static class DebugEx
+{
+    public static void AdLogWarning(string message)
+    {
+        Ad.Extension.AdDebug.LogWarning(message);
+    }
+}
