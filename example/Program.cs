@@ -1,4 +1,5 @@
 using System.Reflection;
+using Ad.Crew;
 using UnityEngine;
 
 /// <summary>
@@ -7,8 +8,7 @@ using UnityEngine;
 public static class Program
 {
     /// <summary>
-    /// Sets the server address, the cookie, "adenable" and "actadrate" from the arguments, then builds
-    /// the ActPackage as scene loading does
+    /// Sets the server values from the arguments and builds the ActPackage as scene loading does
     /// </summary>
     public static ActPackage Build(string[] args)
     {
@@ -43,5 +43,17 @@ public static class Program
         package.Load();
         package.Show();
         package.Close();
+
+        CrewAd crew = BuildCrew();
+        Debug.Log("IsLoaded " + crew.IsLoaded);
+        crew.Show();
+        crew.Hide();
+    }
+
+    public static CrewAd BuildCrew()
+    {
+        CrewAd crew = new GameObject().AddComponent<CrewAd>();
+        crew.Init(new AdSettings.Crew.AdCrewSettings());
+        return crew;
     }
 }

@@ -6,7 +6,6 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    [AttributeUsage(AttributeTargets.Field)]
     public class SerializeField : Attribute
     {
     }
@@ -16,7 +15,7 @@ namespace UnityEngine
         List<Component> components = new List<Component>();
 
         /// <summary>
-        /// Adds a component. Awake is left to the host, which calls it after filling the serialized fields
+        /// Awake is left to the host, as in scene loading
         /// </summary>
         public T AddComponent<T>() where T : Component, new()
         {

@@ -15,9 +15,6 @@ public class WebViewObject : MonoBehaviour
     /// </summary>
     public string Url { get; private set; }
 
-    /// <summary>
-    /// Left, top, right and bottom
-    /// </summary>
     public int[] Margins { get; private set; }
 
     public void Init(Action<string> cb, bool transparent, string ua, Action<string> err, Action<string> ld, bool enableWKWebView)

@@ -7,11 +7,12 @@ using Xunit;
 public class ActPackageTests
 {
     const string URL = "http://localhost/api/escape/actpackage.php?fid=10209&os=android&version=101&unique_id=abc";
+    static readonly string[] Args = { "http://localhost/summer", "abc", "adon", "10" };
 
     [Fact]
     public void EnableDisplayFitsTheWebviewOnlyWhenSwitchedOnAndLikely()
     {
-        ActPackage package = Program.Build(new[] { "http://localhost/summer", "abc", "adon", "10" });
+        ActPackage package = Program.Build(Args);
         WebViewObject webview = package.gameObject.GetComponent<WebViewObject>();
 
         Assert.True(package.EnableDisplay());
@@ -23,7 +24,7 @@ public class ActPackageTests
     [Fact]
     public void ShowAndCloseWorkOnlyAfterALoad()
     {
-        ActPackage package = Program.Build(new[] { "http://localhost/summer", "abc", "adon", "10" });
+        ActPackage package = Program.Build(Args);
         Canvas canvas = package.gameObject.GetComponent<Canvas>();
         WebViewObject webview = package.gameObject.GetComponent<WebViewObject>();
         List<string> seen = new List<string>();
@@ -61,7 +62,7 @@ public class ActPackageTests
     [Fact]
     public void APageMessageReachesOnJSEvent()
     {
-        ActPackage package = Program.Build(new[] { "http://localhost/summer", "abc", "adon", "10" });
+        ActPackage package = Program.Build(Args);
         string received = null;
         package.OnJSEvent += message => received = message;
 

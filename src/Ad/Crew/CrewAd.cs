@@ -4,6 +4,7 @@ namespace Ad.Crew
 {
     public class CrewAd : MonoBehaviour
     {
+        WebViewObject webviewobj;
     
         /// <summary>
         /// Only this class can set it; callers can only read it.
@@ -11,6 +12,9 @@ namespace Ad.Crew
         public bool IsLoaded { get; private set; }
         public void Init(AdSettings.Crew.AdCrewSettings setting)
         {
+            webviewobj = gameObject.AddComponent<WebViewObject>();
+            webviewobj.Init(null, true, string.Empty, message => IsLoaded = false, message => IsLoaded = true, true);
+            webviewobj.LoadURLWithData(GetAccessURL());
         }
 
         private string GetAccessURL()
@@ -27,13 +31,12 @@ namespace Ad.Crew
 
         public void Show()
         {
-          
-
+            webviewobj.SetVisibility(true);
         }
 
         public void Hide()
         {
-     
+            webviewobj.SetVisibility(false);
         }
     }
 }
