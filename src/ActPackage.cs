@@ -49,7 +49,7 @@ public class ActPackage : MonoBehaviour
     WebViewObject webviewobj;
     bool isinit = false;
 
-    bool isshowed = false;
+    bool isloaded = false;
 
     public delegate void LoadedDelegate(bool success, string message);
     public event LoadedDelegate OnLoaded;
@@ -178,7 +178,7 @@ public class ActPackage : MonoBehaviour
             DebugEx.AdLogWarning("ActPackage--->Init Err!!");
             return;
         }
-        if(!isshowed)
+        if(!isloaded)
         {
             DebugEx.AdLogWarning("ActPackage--->Load Err!!");
             return;
@@ -198,7 +198,7 @@ public class ActPackage : MonoBehaviour
             DebugEx.AdLogWarning("ActPackage--->Init Err!!");
             return;
         }
-        if (!isshowed)
+        if (!isloaded)
         {
             DebugEx.AdLogWarning("ActPackage--->Load Err!!");
             return;
@@ -223,7 +223,7 @@ public class ActPackage : MonoBehaviour
     {
         // Show and Close do nothing until a load succeeds. An error callback sets this back to
         // false.
-        isshowed = issuccess;
+        isloaded = issuccess;
         OnLoaded?.Invoke(issuccess, message);
     }
 
