@@ -114,15 +114,15 @@ public class ActPackage : MonoBehaviour
         Vector2 max = webviewbase.offsetMax;
 
         int left    = (int)min.x;
-        int top     = (int)min.y;
+        int bottom  = (int)min.y;
         // offsetMax is negative when the area sits inside its parent's right and top edges, so Abs
         // turns it into a positive inset.
         int right   = Mathf.Abs((int)max.x);
-        int bottom  = Mathf.Abs((int)max.y);
+        int top     = Mathf.Abs((int)max.y);
 
         try
         {
-            webviewobj.SetMargins(left, bottom, right, top);
+            webviewobj.SetMargins(left, top, right, bottom);
         }
         catch (System.Exception)
         {
