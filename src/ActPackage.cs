@@ -136,18 +136,15 @@ public class ActPackage : MonoBehaviour
     /// </summary>
     string GetAccessURL()
     {
-        string serverfid = string.Empty;
-
-        serverfid = "10209";
-        string URL = PublicMethod.StringBuild(
-                                                ServerExamination.BaseURL.TrimEnd(new char[] { '/' }).Replace("summer",string.Empty),
+        string serverfid = "10209";
+        return PublicMethod.StringBuild(
+                                                ServerExamination.BaseURL.TrimEnd('/').Replace("summer",string.Empty),
                                                 "api/escape/actpackage.php",
                                                 "?fid=", serverfid,
                                                 "&os=", "android",
                                                 "&version=", "101",
                                                 "&unique_id=", Crypt.Decrypt(PlayerPrefs.GetString("クッキー"))
                                                 );
-        return URL;
     }
 
     /// <summary>

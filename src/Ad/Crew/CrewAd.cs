@@ -20,8 +20,6 @@ namespace Ad.Crew
         private string GetAccessURL()
         {
             string appName = "android";
-
-            appName = "android";
             // Yields ServerExamination.BaseURL followed by "/template/android_crew.html", and each
             // call also logs that address.
             string url = PublicMethod.StringBuild(ServerExamination.BaseURL, "/template/", appName, "_crew.html");
